@@ -1,0 +1,7 @@
+namespace GoogleMobileAds.Api {
+
+	public enum AdPosition {
+		Top = 0,
+		Bottom = 1
+	}
+}

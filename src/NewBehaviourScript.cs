@@ -1,0 +1,20 @@
+/*
+ * Adds no behaviour: its Start and Update are both empty.
+ */
+using UnityEngine;
+
+public class NewBehaviourScript : MonoBehaviour {
+	
+
+	// Use this for initialization
+	void Start () {
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+
+	}
+
+}
