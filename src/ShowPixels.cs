@@ -92,8 +92,8 @@ public class ShowPixels : MonoBehaviour {
 		while (i < maskedSprite.width){
 
 			// The inclusive bound copies jump + 1 columns, so each strip overlaps the next by one
-			// column.
-			for(float j = i; j <= jump + i; j++){
+			// column; the last strip stops at the texture's last column.
+			for(float j = i; j <= jump + i && j < maskedSprite.width; j++){
 
 
 				colorPixel = originalSpriteTexture.GetPixels((int)j , 0, 1, maskedSprite.height);
@@ -125,7 +125,8 @@ public class ShowPixels : MonoBehaviour {
 		
 		while (i > 0){
 			
-			for(float j = i; j > i - jump; j--){
+			// Hides the jump rows below i, down to row 0 at the most.
+			for(float j = i - 1; j > i - 1 - jump && j >= 0; j--){
 
 
 				colorPixel = originalSpriteTexture.GetPixels(0 , (int)j, maskedSprite.width, 1);
@@ -171,7 +172,8 @@ public class ShowPixels : MonoBehaviour {
 
 		if(i > 0){
 		
-			for(float j = i; j > i - jump; j--){
+			// Hides the jump rows below i, down to row 0 at the most.
+			for(float j = i - 1; j > i - 1 - jump && j >= 0; j--){
 								
 				colorPixel = originalSpriteTexture.GetPixels(0 , (int)j, maskedSprite.width, 1);
 				
