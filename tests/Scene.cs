@@ -12,7 +12,10 @@ public class Scene {
 
 	public Scene(){
 		Engine.Reset();
-		typeof(AppController).TypeInitializer.Invoke(null, null);
+		foreach(System.Reflection.FieldInfo field in typeof(AppController).GetFields()){
+			field.SetValue(null, System.Activator.CreateInstance(field.FieldType));
+		}
+		AppController.music = AppController.emptyBox = true;
 		new GameObject("SoundPool").AddComponent<SoundPoolInit>();
 	}
 
