@@ -302,7 +302,7 @@ public class MenuTests : Scene {
 		for(int a = 0; a < 4; a++){
 			childs[a] = Obj(100, 100, false);
 			childs[a].transform.parent = girls.transform;
-			clothes[a] = Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f), 100);
+			clothes[a] = NewSprite();
 			spots[a] = new Vector3(a, -a, 0);
 		}
 		girls.AddComponent<GirlSelection>().childs = childs;
@@ -378,7 +378,7 @@ public class MenuTests : Scene {
 	public void BackgroundIsOneOfTheChoicesAtRandom(){
 		Sprite[] backgrounds = new Sprite[3];
 		for(int b = 0; b < 3; b++){
-			backgrounds[b] = Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f), 100);
+			backgrounds[b] = NewSprite();
 		}
 		BackgroundChange[] changes = new BackgroundChange[30];
 		for(int c = 0; c < changes.Length; c++){

@@ -35,6 +35,10 @@ public class Scene {
 		return Obj(x, y).AddComponent<T>();
 	}
 
+	protected static Sprite NewSprite(){
+		return Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f), 100);
+	}
+
 	protected static bool Playing(GameObject obj){
 		return obj.GetComponent<AudioSource>().isPlaying;
 	}
