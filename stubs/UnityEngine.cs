@@ -292,8 +292,6 @@ namespace UnityEngine {
 		}
 
 		public static bool operator !=(Vector3 a, Vector3 b){ return !(a == b); }
-
-		public override string ToString(){ return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 
 	public struct Quaternion {
