@@ -95,7 +95,7 @@ namespace UnityEngine {
 		}
 
 		static bool Updates(MonoBehaviour behaviour){
-			return behaviour.started && behaviour.enabled && behaviour.gameObject.activeInHierarchy && behaviours.Contains(behaviour);
+			return behaviour.started && behaviour.enabled && behaviour.gameObject.activeInHierarchy;
 		}
 
 		internal static void Wake(MonoBehaviour behaviour){
