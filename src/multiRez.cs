@@ -44,7 +44,7 @@ public class multiRez : MonoBehaviour {
 
 		if(thisScene != 100){
 
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 			{
 			if (thisScene == 1) {
 			

@@ -17,6 +17,7 @@ namespace UnityEngine {
 		public static readonly List<GameObject> objects = new List<GameObject>();
 		public static readonly List<Touch> touches = new List<Touch>();
 		public static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+		internal static readonly HashSet<KeyCode> keysBefore = new HashSet<KeyCode>();
 		/// <summary>Each call made on the Android activity, as "method(arg,arg)".</summary>
 		public static readonly List<string> androidCalls = new List<string>();
 		public static bool quit;
@@ -38,6 +39,7 @@ namespace UnityEngine {
 			destroyed.Clear();
 			touches.Clear();
 			keys.Clear();
+			keysBefore.Clear();
 			androidCalls.Clear();
 			Chartboost.cached.Clear();
 			quit = false;
@@ -60,7 +62,7 @@ namespace UnityEngine {
 			touches.Clear();
 		}
 
-		/// <summary>Awake and OnEnable, Start, Update, due Invokes, coroutines, then destroys, and time goes on.</summary>
+		/// <summary>Awake and OnEnable, Start, Update, due Invokes, coroutines, then destroys; the keys held now are the keys before the next frame, and time goes on.</summary>
 		public static void Frame(){
 			inFrame = true;
 			foreach(MonoBehaviour behaviour in behaviours.ToArray()){
@@ -90,6 +92,8 @@ namespace UnityEngine {
 				Remove(obj);
 			}
 			destroyed.Clear();
+			keysBefore.Clear();
+			keysBefore.UnionWith(keys);
 			Time.time += Time.deltaTime;
 			inFrame = false;
 		}

@@ -479,7 +479,7 @@ namespace UnityEngine {
 
 		public static Touch GetTouch(int index){ return Engine.touches[index]; }
 
-		public static bool GetKey(KeyCode key){ return Engine.keys.Contains(key); }
+		public static bool GetKeyDown(KeyCode key){ return Engine.keys.Contains(key) && !Engine.keysBefore.Contains(key); }
 	}
 
 	/// <summary>Advanced by each frame; the host may set deltaTime to pass time faster.</summary>

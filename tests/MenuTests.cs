@@ -121,6 +121,12 @@ public class MenuTests : Scene {
 		Assert.Equal(-1, Application.loadedLevel);
 		Escape(2, false, 0);
 		Assert.Equal(5, Application.loadedLevel);
+		// Still held as the next scene's menu starts: it goes back no further.
+		multiRez next = Obj<multiRez>();
+		next.thisScene = 5;
+		next.scene = 2;
+		Frames();
+		Assert.Equal(5, Application.loadedLevel);
 		Escape(100, false, 0);
 		Assert.False(AppController.chartBoostMainMenu || Engine.quit);
 		Assert.Equal(-1, Application.loadedLevel);
