@@ -33,7 +33,7 @@ public class ShowPixels : MonoBehaviour {
 		CreateDummySprite ();
 		
 		jump = maskedSprite.width / constIncrement ;
-		i    = maskedSprite.width;
+		i    = maskedSprite.height;
 		StartFiling ();
 		
 	}
@@ -87,7 +87,7 @@ public class ShowPixels : MonoBehaviour {
 
 		// This local i shadows the field, so the reveal here leaves the row position used by
 		// PixelbyPixel unchanged.
-		float i = 10;
+		float i = 0;
 
 		while (i < maskedSprite.width){
 
@@ -155,16 +155,20 @@ public class ShowPixels : MonoBehaviour {
 	#region Showing Pixel byPixel
 	public void PixelbyPixel(){
 		
-		for(float j = i; j < jump + i; j++){
+		if(i < maskedSprite.height){
 
-				colorPixel = originalSpriteTexture.GetPixels(0,(int)j , maskedSprite.width, 1);
+			// Shows again the jump rows from i up, the band the last PixelbyPixelReverse hid.
+			for(float j = Mathf.Max(i, 0); j < jump + i; j++){
 
-				maskedSprite.SetPixels(0,(int)j,maskedSprite.width,1,colorPixel);
-		}
+					colorPixel = originalSpriteTexture.GetPixels(0,(int)j , maskedSprite.width, 1);
+
+					maskedSprite.SetPixels(0,(int)j,maskedSprite.width,1,colorPixel);
+			}
+				
+			maskedSprite.Apply();
 			
-		maskedSprite.Apply();
-		
-		i+=jump;
+			i+=jump;
+		}
 
 	}
 

@@ -326,6 +326,10 @@ namespace UnityEngine {
 		public static float Lerp(float a, float b, float t){
 			return a + (b - a) * Math.Max(0f, Math.Min(1f, t));
 		}
+
+		public static float Max(float a, float b){
+			return Math.Max(a, b);
+		}
 	}
 
 	public static class Random {

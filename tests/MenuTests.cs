@@ -42,14 +42,14 @@ public class MenuTests : Scene {
 
 	[Fact]
 	public void SplashRevealsTheSpriteThenLoadsTheNextLevel(){
-		Texture2D texture = new Texture2D(20, 20);
-		Color[] colors = new Color[400];
+		Texture2D texture = new Texture2D(20, 10);
+		Color[] colors = new Color[200];
 		for(int p = 0; p < colors.Length; p++){
-			colors[p] = new Color(p % 20 / 20f, p / 20 / 20f, 1, 1);
+			colors[p] = new Color(p % 20 / 20f, p / 20 / 10f, 1, 1);
 		}
 		texture.SetPixels(colors);
 		GameObject splash = Obj();
-		splash.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texture, new Rect(0, 0, 20, 20), new Vector2(0.5f, 0.5f), 100);
+		splash.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texture, new Rect(0, 0, 20, 10), new Vector2(0.5f, 0.5f), 100);
 		ShowPixels pixels = splash.AddComponent<ShowPixels>();
 		pixels.nextLevel = 1;
 		Frames(5);
@@ -57,18 +57,24 @@ public class MenuTests : Scene {
 		Texture2D masked = splash.GetComponent<SpriteRenderer>().sprite.texture;
 		Assert.NotSame(texture, masked);
 		Assert.Equal(1, Application.loadedLevel);
-		Assert.Equal(texture.GetPixels(10, 0, 10, 20), masked.GetPixels(10, 0, 10, 20));
-		Assert.All(masked.GetPixels(0, 0, 10, 20), c => Assert.Equal(0, c.a));
+		Assert.Equal(colors, masked.GetPixels(0, 0, 20, 10));
 
-		pixels.PixelbyPixelReverse();
-		Assert.All(masked.GetPixels(0, 16, 20, 4), c => Assert.Equal(0, c.a));
-		Assert.Equal(texture.GetPixels(10, 0, 10, 16), masked.GetPixels(10, 0, 10, 16));
+		// A wide sprite: the bands are rows below the height; with none hidden there is none to show.
 		pixels.PixelbyPixel();
-		Assert.Equal(texture.GetPixels(0, 16, 20, 4), masked.GetPixels(0, 16, 20, 4));
+		pixels.PixelbyPixelReverse();
+		Assert.All(masked.GetPixels(0, 6, 20, 4), c => Assert.Equal(0, c.a));
+		Assert.Equal(texture.GetPixels(0, 0, 20, 6), masked.GetPixels(0, 0, 20, 6));
+		pixels.PixelbyPixel();
+		Assert.Equal(colors, masked.GetPixels(0, 0, 20, 10));
+		for(int band = 0; band < 3; band++){
+			pixels.PixelbyPixelReverse();
+		}
+		pixels.PixelbyPixel();
+		Assert.Equal(texture.GetPixels(0, 0, 20, 2), masked.GetPixels(0, 0, 20, 2));
 
 		pixels.StartCoroutine(pixels.PixelrReverse());
 		Frames(5);
-		Assert.All(masked.GetPixels(0, 0, 20, 20), c => Assert.Equal(0, c.a));
+		Assert.All(masked.GetPixels(0, 0, 20, 10), c => Assert.Equal(0, c.a));
 	}
 
 	[Fact]
