@@ -108,7 +108,7 @@ public class TissuePaper : MonoBehaviour {
 		
 		nose.SetActive(true);
 		noseAnim.SetActive(false);
-		activa = true;
+		activa = false;
 		
 		
 		
