@@ -2,7 +2,7 @@
  * Reveals a sprite step by step. Awake swaps in a fully transparent copy of the sprite's texture.
  * Pixel then copies the original's columns into it in strips jump wide, one strip per frame, and
  * loads nextLevel when finished. The other methods hide or reveal rows in jump-sized steps, using
- * the field i.
+ * the field visibleRows.
  */
 using UnityEngine;
 using System.Collections;
@@ -24,16 +24,16 @@ public class ShowPixels : MonoBehaviour {
 	public float constIncrement = 5;
 
 	private float jump;
-	private float i;
+	private float visibleRows;
 	
 	// Use this for initialization
 	void Awake () {
 		
-		// Must run first, because jump, i and Pixel all read maskedSprite.
+		// Must run first, because jump, visibleRows and Pixel all read maskedSprite.
 		CreateDummySprite ();
 		
 		jump = maskedSprite.width / constIncrement ;
-		i    = maskedSprite.height;
+		visibleRows = maskedSprite.height;
 		StartFiling ();
 		
 	}
@@ -52,13 +52,13 @@ public class ShowPixels : MonoBehaviour {
 		// is only read.
 		originalTextureDummy = new Texture2D(width,height,TextureFormat.RGBA32,false);
 		
-		Color[] mc = originalSprite.texture.GetPixels(0,0,width,height);
+		Color[] pixels = originalSprite.texture.GetPixels(0,0,width,height);
 		
-		for(int i = 0; i < mc.Length; i++){
-			mc[i].a = 0.0f;
+		for(int i = 0; i < pixels.Length; i++){
+			pixels[i].a = 0.0f;
 		}
 		
-		originalTextureDummy.SetPixels(mc);
+		originalTextureDummy.SetPixels(pixels);
 		originalTextureDummy.Apply();
 		
 		// Uses the original rect, a centred pivot and 100 pixels per unit, so the blank sprite
@@ -85,8 +85,8 @@ public class ShowPixels : MonoBehaviour {
 
 	public IEnumerator Pixel(){
 
-		// This local i shadows the field, so the reveal here leaves the row position used by
-		// PixelbyPixel unchanged.
+		// The reveal keeps its own column position, so the row position used by PixelbyPixel is
+		// unchanged.
 		float i = 0;
 
 		while (i < maskedSprite.width){
@@ -155,10 +155,10 @@ public class ShowPixels : MonoBehaviour {
 	#region Showing Pixel byPixel
 	public void PixelbyPixel(){
 		
-		if(i < maskedSprite.height){
+		if(visibleRows < maskedSprite.height){
 
-			// Shows again the jump rows from i up, the band the last PixelbyPixelReverse hid.
-			for(float j = Mathf.Max(i, 0); j < jump + i; j++){
+			// Shows again the jump rows from visibleRows up, the band the last PixelbyPixelReverse hid.
+			for(float j = Mathf.Max(visibleRows, 0); j < jump + visibleRows; j++){
 
 					colorPixel = originalSpriteTexture.GetPixels(0,(int)j , maskedSprite.width, 1);
 
@@ -167,17 +167,17 @@ public class ShowPixels : MonoBehaviour {
 				
 			maskedSprite.Apply();
 			
-			i+=jump;
+			visibleRows+=jump;
 		}
 
 	}
 
 	public void PixelbyPixelReverse(){
 
-		if(i > 0){
+		if(visibleRows > 0){
 		
-			// Hides the jump rows below i, down to row 0 at the most.
-			for(float j = i - 1; j > i - 1 - jump && j >= 0; j--){
+			// Hides the jump rows below visibleRows, down to row 0 at the most.
+			for(float j = visibleRows - 1; j > visibleRows - 1 - jump && j >= 0; j--){
 								
 				colorPixel = originalSpriteTexture.GetPixels(0 , (int)j, maskedSprite.width, 1);
 				
@@ -192,7 +192,7 @@ public class ShowPixels : MonoBehaviour {
 			
 			maskedSprite.Apply();
 			
-			i-=jump;
+			visibleRows-=jump;
 
 			}else{
 
