@@ -15,7 +15,7 @@ public class Done : MonoBehaviour {
 	private Animator comeAnim;
 	
 	public GameObject wholeChar;
-	private Animator anm;
+	private Animator wholeCharAnim;
 	
 	public GameObject chartBoost;
 	
@@ -24,7 +24,7 @@ public class Done : MonoBehaviour {
 		
 		anim = allIn.GetComponent<Animator>();
 		comeAnim = comeIn.GetComponent<Animator>();
-		anm = wholeChar.GetComponent<Animator>();
+		wholeCharAnim = wholeChar.GetComponent<Animator>();
 		
 	}
 	
@@ -40,7 +40,7 @@ public class Done : MonoBehaviour {
 			
 			anim.SetTrigger ("Go");
 			comeAnim.SetTrigger ("Come");
-			anm.SetTrigger ("Center");
+			wholeCharAnim.SetTrigger ("Center");
 			
 			chartBoost.SetActive (true);
 			// Hidden last so Update stops running and the triggers fire only once.
