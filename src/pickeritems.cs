@@ -5,7 +5,7 @@ public class pickeritems : MonoBehaviour {
 	public GameObject picker;
 
 	public GameObject box;
-	bool pos;
+	bool inBox;
 	public GameObject hand;
 	Vector3 initialPosition;
 	Vector3 pickerPos;
@@ -48,7 +48,7 @@ public class pickeritems : MonoBehaviour {
 			picker.GetComponent<DragChilli>().detected = false;
 			picker.transform.position = pickerPos;			
 
-			pos = true;
+			inBox = true;
 		}
 
 
@@ -67,7 +67,7 @@ public class pickeritems : MonoBehaviour {
 			AppController.pickerPick = true;
 
 			handBox.SetActive(true);
-			if(pos == false)
+			if(inBox == false)
 			gameObject.transform.parent = picker.transform;
 			
 			gameObject.transform.position = new Vector3(picker.transform.position.x-0.2f, picker.transform.position.y+0.5f, picker.transform.position.z);
