@@ -12,7 +12,7 @@ public class BoxSunnyPlast : MonoBehaviour
 	Vector2 offset;
 	
 	Vector3 initialPosition;
-	bool insideBucket;
+	bool onTarget;
 	public GameObject hand;
 
 	public LayerMask layer;

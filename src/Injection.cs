@@ -12,7 +12,7 @@ public class Injection : MonoBehaviour {
 	Vector2 offset;
 	
 	Vector3 initialPosition;
-	bool insideBucket;
+	bool onTarget;
 	
 	public GameObject injPos;
 
@@ -80,7 +80,7 @@ public class Injection : MonoBehaviour {
 
 							this.gameObject.transform.parent = box.transform;
 
-							insideBucket = true;
+							onTarget = true;
 							hand.SetActive(false);
 
 							startTime = 0;	

@@ -12,7 +12,7 @@ public class Medicine : MonoBehaviour
 	Vector2 offset;
 	
 	Vector3 initialPosition;
-	bool insideBucket;
+	bool onTarget;
 	
 	public GameObject drip;
 
@@ -52,7 +52,7 @@ public class Medicine : MonoBehaviour
 				// the default-mask layers must be this one.
 				if (this.collider2D == Physics2D.OverlapPoint (Utility.getPositionVector2 ())) {
 					
-					if(!insideBucket){						
+					if(!onTarget){						
 						drip.SetActive(false);
 						detected = true;
 						offset = new Vector2 (this.transform.position.x - Utility.getPositionVector2 ().x,
@@ -76,7 +76,7 @@ public class Medicine : MonoBehaviour
 
 					injury.GetComponent <Animator>().speed =1;
 
-						insideBucket = true;
+						onTarget = true;
 							hand.SetActive(false);
 						}
 						// Checked only while dragging, so a release with nothing grabbed changes
@@ -92,7 +92,7 @@ public class Medicine : MonoBehaviour
 							injury.GetComponent <Animator>().speed =0;
 						
 						detected = false;
-						insideBucket = false;
+						onTarget = false;
 						
 					}
 				}

@@ -8,7 +8,7 @@ public class StrethoscopeButton : MonoBehaviour {
 	
 	Vector3 initialPosition;
 
-	bool insideBucket;
+	bool onTarget;
 
 	public GameObject  heart;
 
@@ -85,7 +85,7 @@ public class StrethoscopeButton : MonoBehaviour {
 					if(AppController.music && !audio.isPlaying){
 						audio.Play();
 					}
-					insideBucket = true;
+					onTarget = true;
 					
 					hand.SetActive(false);
 					startTime = 0;

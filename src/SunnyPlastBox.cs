@@ -8,7 +8,7 @@ public class SunnyPlastBox : MonoBehaviour {
 	
 	Vector3 initialPosition;
 
-	bool insideBucket;
+	bool onTarget;
 
 
 	public GameObject boxanim;
@@ -34,7 +34,7 @@ public class SunnyPlastBox : MonoBehaviour {
 	void Update () {
 		if(Utility.isTouched() == false || startTime<1)
 		{
-			if(insideBucket == false){
+			if(onTarget == false){
 			startTime +=0.01f;
 				transform.position = new Vector3(  Mathf.Lerp(transform.position.x, initialPosition.x,startTime)    ,   Mathf.Lerp(transform.position.y, initialPosition.y,startTime), transform.position.z);
 			}
@@ -66,7 +66,7 @@ public class SunnyPlastBox : MonoBehaviour {
 						if(gameObject.collider2D.bounds.Intersects(boxanim.collider2D.bounds) && boxChild){
 							boxChild = false;
 							
-							insideBucket = true;
+							onTarget = true;
 							AppController.sunlast++;
 							if(AppController.sunlast == 2)
 							{
@@ -89,13 +89,13 @@ public class SunnyPlastBox : MonoBehaviour {
 				
 			}
 			
-			if( Utility.getTouched_Phase2D(0) == TouchPhase.Ended && !insideBucket)
+			if( Utility.getTouched_Phase2D(0) == TouchPhase.Ended && !onTarget)
 
 			{
 				boxanim.GetComponent<Animator>().SetTrigger("Vapis");
 				detected = false;
 				handtrue = false;
-				insideBucket = false;
+				onTarget = false;
 				hand.SetActive(false);
 				startTime = 0;
 

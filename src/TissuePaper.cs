@@ -8,7 +8,7 @@ public class TissuePaper : MonoBehaviour {
 	
 	Vector3 initialPosition;
 	
-	bool insideBucket;
+	bool onTarget;
 	
 	
 	
@@ -72,7 +72,7 @@ public class TissuePaper : MonoBehaviour {
 				
 				
 				if(gameObject.collider2D.bounds.Intersects(nose.collider2D.bounds) ){
-					insideBucket = true;
+					onTarget = true;
 					AppController.tissue = true;
 					hand.SetActive(false);
 					noseAnim.SetActive(true);
